@@ -63,8 +63,8 @@ namespace GenArt004
             int PointGridX = (int)(Point.X / GridCellSize);
             int PointGridY = (int)(Point.Y / GridCellSize);
 
-            for (int x = PointGridX - 1; x <= PointGridX + 1; x++)
-                for (int y = PointGridY - 1; y <= PointGridY + 1; y++)
+            for (int x = PointGridX - 2; x <= PointGridX + 2; x++)
+                for (int y = PointGridY - 2; y <= PointGridY + 2; y++)
                     if (x >= 0 && x < Grid.GetLength(0) && y >= 0 && y < Grid.GetLength(1))
                         if (Grid[x, y] != null)
                             if (TooClose(Grid[x, y], Point, MinDistance)) return true;
