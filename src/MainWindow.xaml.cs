@@ -29,7 +29,7 @@ namespace GenArt004
             GenArtCanvas Page = new GenArtCanvas(width, height, backgroundColor);
             Page.GeneratePoints(margin);
             Page.Save(currentDirectory + title + format);
-            this.Close();
+            this.Loaded += (Sender, Args) => this.Close();
         }
     }
 }
