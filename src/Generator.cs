@@ -14,7 +14,7 @@ namespace GenArt004
         public static Random rnd = new Random();
         
 
-        public static PointCollection Points(double Width, double Height, int MinDistance, int PointsPerAttempt, double Margin)
+        public static PointCollection Points(double Width, double Height, int MinDistance, int AttemptsPerPoint, double Margin)
         {
             int GridCellSize = (int)(MinDistance / Math.Sqrt(2));
             ActivePoints = new PointCollection();
@@ -25,7 +25,7 @@ namespace GenArt004
             while (ActivePoints.Count > 0)
             {
                 Point CurrentPoint = ActivePoints[rnd.Next(0, ActivePoints.Count)];
-                for (int attempt = 0; attempt < PointsPerAttempt; attempt++)
+                for (int attempt = 0; attempt < AttemptsPerPoint; attempt++)
                 {
                     Point NewPoint = NewPointInDisc(CurrentPoint, MinDistance);
                     if (FreeOfNeighbours(Width, Height, GridCellSize, NewPoint, MinDistance, Margin)) AddPoint(GridCellSize, NewPoint);
